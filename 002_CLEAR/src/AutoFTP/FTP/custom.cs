@@ -1,0 +1,38 @@
+using System;
+using System.IO;
+using System.Net;
+using logger = AutoFTP.FTPHelp;
+
+namespace AutoFTP.FTP
+{
+    public class custom
+    {
+        public static void DownloadFile(string url, string login, string password, string dir)
+        {
+            try
+            {
+                FtpWebRequest request = (FtpWebRequest)WebRequest.Create(url);
+
+                request.Method = WebRequestMethods.Ftp.DownloadFile;
+                request.Credentials = new NetworkCredential(login, password);
+
+                FtpWebResponse response = (FtpWebResponse)request.GetResponse();
+                Stream ftpStream = response.GetResponseStream();
+                FileStream fs = new FileStream(dir, FileMode.Create);
+                byte[] buffer = new byte[64];
+                int size = 0;
+                while ((size = ftpStream.Read(buffer, 0, buffer.Length)) > 0)
+                {
+                    fs.Write(buffer, 0, size);
+                }
+                fs.Close();
+                response.Close();
+            }
+            catch (Exception e)
+            {
+                logger.Logger(e.Message, "DownloadFile", e.StackTrace);
+            }
+
+        }
+    }
+}

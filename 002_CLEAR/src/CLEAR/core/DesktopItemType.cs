@@ -1,0 +1,14 @@
+namespace CLEAR.core
+{
+    /// <summary>
+    /// Kinds of desktop entries.
+    /// </summary>
+    enum DesktopItemType
+    {
+        Program,
+        Folder,
+        Link,
+        File,
+        Command
+    }
+}

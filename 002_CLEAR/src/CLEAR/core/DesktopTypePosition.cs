@@ -1,0 +1,12 @@
+namespace CLEAR.core
+{
+    /// <summary>
+    /// Vertical placement options for desktop items.
+    /// </summary>
+    enum DesktopTypePosition
+    {
+        Top,
+        Middle,
+        Bottom
+    }
+}

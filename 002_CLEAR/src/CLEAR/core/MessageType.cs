@@ -1,0 +1,14 @@
+namespace CLEAR.core
+{
+    /// <summary>
+    /// Categories of messages shown by the utility.
+    /// </summary>
+    enum MessageType
+    {
+        Error,
+        Startup,
+        Restart,
+        Hosts,
+        Integrator
+    }
+}

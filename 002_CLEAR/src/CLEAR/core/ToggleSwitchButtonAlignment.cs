@@ -1,0 +1,12 @@
+namespace CLEAR.core
+{
+    /// <summary>
+    /// Side on which the toggle switch button sits.
+    /// </summary>
+    public enum ToggleSwitchButtonAlignment
+    {
+        Left,
+        Center,
+        Right
+    }
+}
