@@ -8,7 +8,6 @@ using System.Windows;
 using System.Windows.Media.TextFormatting;
 using System.Xml;
 using CLEAR;
-using CLEAR.Windows.API;
 
 namespace CLEAR.core.Office
 {
