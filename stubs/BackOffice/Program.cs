@@ -1,6 +1,6 @@
 // Stand-in for the back-office client (BackOffice.exe), a host program that is not rebuilt here.
 // It only records the arguments it was started with, one line a start, in BackOffice.args beside
-// itself.
+// itself (Mono keeps the backslashes of the path it was started by, hence the Replace).
 using System;
 using System.IO;
 
@@ -10,7 +10,8 @@ namespace BackOffice
     {
         static void Main(string[] args)
         {
-            File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BackOffice.args"), string.Join(" ", args) + Environment.NewLine);
+            string folder = Path.GetDirectoryName(typeof(Program).Assembly.Location.Replace('\\', '/'));
+            File.AppendAllText(Path.Combine(folder, "BackOffice.args"), string.Join(" ", args) + Environment.NewLine);
         }
     }
 }
