@@ -40,7 +40,7 @@ namespace AutoFTP.FTPs
                 {
                     logger.Logger("Download file info: " + line, "DownloadFtpDirectory");
                     string[] tokens = line.Split(new[] { ' ' }, 9, StringSplitOptions.RemoveEmptyEntries);
-                    string name = tokens[8].Split(new[] { ' ' })[1];
+                    string name = tokens[8];
                     string permissions = tokens[0];
 
                     string localFilePath = Path.Combine(localPath, name);
