@@ -10,7 +10,8 @@ runner="$packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
 
 # The tests get a HOME of their own: AppData (~/.config under Mono) is a temp folder.
 export HOME=$(mktemp -d)
-export MONO_IOMAP=all
+export MONO_IOMAP=all TMPDIR="$HOME/tmp"
+mkdir -p "$TMPDIR"
 
 # The hosts that the code names point at this machine, where the stand-ins of stubs/ listen.
 hosts="ftp-ru.releases.example ftp-eu.releases.example ftp.partner-releases.example updates.releases.example updates.example downloads.braratro.online downloads.talrodex.online"
