@@ -12,15 +12,10 @@ namespace CLEAR.Tests
     /// </summary>
     public class ClientStartTests
     {
-        private const string Info =
-            "<r><serverName>{0}</serverName><version>7.9.6.1234</version><serverState>STARTED_SUCCESSFULLY</serverState>" +
-            "<edition>default</edition><isPresent>true</isPresent><computerName>SRV-PC</computerName></r>";
-
         [Fact]
         public void CheckServer_FillsTheConnection()
         {
-            Stubs.Write("office/resto/get_server_info.jsp", string.Format(Info, "Cafe Plain"));
-            Stubs.Write("office/resto/login.jsp", "braratro");
+            LookupAndCheckTests.Serve("Cafe Plain", "7.9.6.1234", "default", "braratro");
 
             Connection item = RunOfficeHelpers.CheckServer(RunOfficeHelpers.SetProperties(new Connection { url = "127.0.0.1", port = Stubs.OfficePort }));
 
@@ -35,7 +30,7 @@ namespace CLEAR.Tests
         [Fact]
         public void CheckServer_RetriesOverHttps_WhenHttpFails()
         {
-            Stubs.Write("https/resto/get_server_info.jsp", string.Format(Info, "Cafe Secure"));
+            Stubs.Write("https/resto/get_server_info.jsp", Stubs.ServerInfo("Cafe Secure", "7.9.6.1234", "default"));
 
             Connection item = RunOfficeHelpers.CheckServer(new Connection { url = "updates.example", port = "443", http = "http" });
 

@@ -7,12 +7,9 @@ namespace CLEAR.Tests
 {
     public class LookupAndCheckTests
     {
-        private static void Serve(string name, string version, string edition, string brand)
+        internal static void Serve(string name, string version, string edition, string brand)
         {
-            Stubs.Write("office/resto/get_server_info.jsp",
-                "<?xml version=\"1.0\" encoding=\"UTF-8\"?><r><serverName>" + name + "</serverName><version>" + version +
-                "</version><serverState>STARTED_SUCCESSFULLY</serverState><edition>" + edition +
-                "</edition><isPresent>true</isPresent><computerName>SRV-PC</computerName></r>");
+            Stubs.Write("office/resto/get_server_info.jsp", Stubs.ServerInfo(name, version, edition));
             Stubs.Write("office/resto/login.jsp", "<html><title>" + brand + " Office</title></html>");
         }
 

@@ -29,6 +29,16 @@ namespace CLEAR.Tests
             return Write(path, System.Text.Encoding.UTF8.GetBytes(content));
         }
 
+        /// <summary>
+        /// A back-office server's answer to /resto/get_server_info.jsp.
+        /// </summary>
+        public static string ServerInfo(string name, string version, string edition)
+        {
+            return "<?xml version=\"1.0\" encoding=\"UTF-8\"?><r><serverName>" + name + "</serverName><version>" + version +
+                   "</version><serverState>STARTED_SUCCESSFULLY</serverState><edition>" + edition +
+                   "</edition><isPresent>true</isPresent><computerName>SRV-PC</computerName></r>";
+        }
+
         public static byte[] Bytes(int size, int seed)
         {
             var bytes = new byte[size];
