@@ -31,7 +31,7 @@ export PATH="$root/stubs:$PATH"
 export CLEAR_STUB_DATA="$HOME/stubdata" CLEAR_OFFICE_PORT=18080
 /usr/bin/python3 "$root/stubs/servers.py" "$CLEAR_STUB_DATA" "$HOME/server.pem" "$HOME/server.key" "$CLEAR_OFFICE_PORT" 2>"$HOME/servers.log" &
 servers=$!
-trap 'kill $servers 2>/dev/null' EXIT
+trap 'kill $servers 2>/dev/null; rm -rf "$HOME"' EXIT
 for port in 21 443 $CLEAR_OFFICE_PORT; do
   for _ in $(seq 50); do (exec 3<>"/dev/tcp/127.0.0.1/$port") 2>/dev/null && break; sleep 0.2; done
 done
