@@ -41,7 +41,7 @@ namespace CLEAR.Tests
 
             Assert.StartsWith("CompanyName - Acme\rUID - SN-1\rCRMID - CRM-7\rgenerated - 2026-01-01\rexpiration - 2027-01-01\r", text);
             Assert.Contains("Name | ID | ConnectionsCount | From | To \r", text);
-            Assert.Contains("\rBack office | 100 | 2 | ", text);
+            Assert.Contains("\rBack office | 100 | 2 | 2026-01-01 | 2027-01-01\r", text);
             Assert.Contains("\rDelivery | 200 | 3 | 2026-02-01 | 2026-12-31\r", text);
         }
 

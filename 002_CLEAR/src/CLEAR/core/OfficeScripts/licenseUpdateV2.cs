@@ -180,48 +180,39 @@ namespace CLEAR.core.OfficeScripts
                         {
                             if (item3 != null && item3.name != null && item2.id == item3.id && item2.from != null && item2.to != null)
                             {
-                                if (list3.Count != 0)
+                                Licenses found = list3.FirstOrDefault((Licenses x) => x.name == item3.name);
+                                if (found != null)
                                 {
-                                    Licenses found = list3.FirstOrDefault((Licenses x) => x.name == item3.name);
-                                    if (found != null)
-                                    {
-                                        found.id += ", " + item2.id;
-                                        break;
-                                    }
-                                    string from = null;
-                                    string to = null;
-                                    try
-                                    {
-                                        from = item2.from.Substring(0, 10);
-                                    }
-                                    catch
-                                    {
-                                        from = item2.from;
-                                    }
-                                    try
-                                    {
-                                        to = item2.to.Substring(0, 10);
-                                    }
-                                    catch
-                                    {
-                                        to = item2.to;
-                                    }
-                                    list3.Add(new Licenses
-                                    {
-                                        name = item3.name,
-                                        id = item2.id,
-                                        connectionsCount = item2.connectionsCount,
-                                        @from = from,
-                                        to = to
-                                    });
+                                    found.id += ", " + item2.id;
                                     break;
+                                }
+                                string from = null;
+                                string to = null;
+                                try
+                                {
+                                    from = item2.from.Substring(0, 10);
+                                }
+                                catch
+                                {
+                                    from = item2.from;
+                                }
+                                try
+                                {
+                                    to = item2.to.Substring(0, 10);
+                                }
+                                catch
+                                {
+                                    to = item2.to;
                                 }
                                 list3.Add(new Licenses
                                 {
                                     name = item3.name,
                                     id = item2.id,
-                                    connectionsCount = item2.connectionsCount
+                                    connectionsCount = item2.connectionsCount,
+                                    @from = from,
+                                    to = to
                                 });
+                                break;
                             }
                         }
                     }
