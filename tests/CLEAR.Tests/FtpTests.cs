@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Threading;
 using System.Threading.Tasks;
 using AutoFTP;
@@ -39,9 +40,10 @@ namespace CLEAR.Tests
         }
 
         [Theory]
-        [InlineData(true)]
-        [InlineData(false)]
-        public async Task DownloadFolder_CopiesFilesAndSubfolders(bool braratro)
+        [InlineData(true, false)]
+        [InlineData(false, false)]
+        [InlineData(true, true)]
+        public async Task DownloadFolder_CopiesFilesAndSubfolders(bool braratro, bool async)
         {
             byte[] first = Stubs.Bytes(60000, 2);
             byte[] second = Stubs.Bytes(30000, 3);
@@ -50,11 +52,28 @@ namespace CLEAR.Tests
             string to = Stubs.NewFolder();
             var progress = new Recorder();
 
-            await Download.DownloadFolder(Root(braratro) + "tree/", to, braratro, false, CancellationToken.None, progress, new Recorder());
+            Task download = Download.DownloadFolder(Root(braratro) + "tree/", to, braratro, async, CancellationToken.None, progress, new Recorder());
+            if (async)
+            {
+                // Asked for async, the call hands back before the copy ends.
+                Assert.False(download.IsCompleted);
+            }
+            await download;
 
             Assert.Equal(first, File.ReadAllBytes(Path.Combine(to, "first.bin")));
             Assert.Equal(second, File.ReadAllBytes(Path.Combine(to, "inner", "second.bin")));
             Assert.Equal(100, progress.Values.Last());
+        }
+
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public async Task Download_OfAMissingFileOrFolder_Throws(bool braratro)
+        {
+            string to = Stubs.NewFolder();
+
+            await Assert.ThrowsAsync<WebException>(() => Download.DownloadFileAlone(Root(braratro) + "files/missing.bin", Path.Combine(to, "missing.bin"), braratro));
+            await Assert.ThrowsAsync<WebException>(() => Download.DownloadFolder(Root(braratro) + "missing/", to, braratro, true));
         }
 
         [Fact]

@@ -56,7 +56,7 @@ namespace AutoFTP
                 }
                 else
                 {
-                    Task.Run(() => FTP.folder.DownloadFtpDirectory(url, to, braratro, progress, max, token)).Wait();
+                    await Task.Run(() => FTP.folder.DownloadFtpDirectory(url, to, braratro, progress, max, token));
                 }
             }
             else
@@ -67,7 +67,7 @@ namespace AutoFTP
                 }
                 else
                 {
-                    Task.Run(() => FTPs.folder.DownloadFtpDirectory(url, to, braratro, progress, max, token)).Wait();
+                    await Task.Run(() => FTPs.folder.DownloadFtpDirectory(url, to, braratro, progress, max, token));
                 }
             }
         }

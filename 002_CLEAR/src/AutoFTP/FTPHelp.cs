@@ -137,7 +137,7 @@ namespace AutoFTP
                     break;
                 }
 
-                if (size == 1)
+                if (size <= 1)
                 {
                     size = 351401540;
                 }

@@ -38,7 +38,7 @@ namespace AutoFTP.FTP
                                 return;
                             }
                             target.Write(buffer, 0, bytesRead);
-                            int current = (int)target.Position;
+                            long current = target.Position;
 
                             function.SizeCalculateIProgress(length, current, progress, max);
                         }
@@ -47,7 +47,8 @@ namespace AutoFTP.FTP
             }
             catch (Exception e)
             {
-                logger.Logger(e.Message, "DownloadFile", e.StackTrace);
+                logger.Logger(e.Message, "DownloadFile", "ERROR", e.StackTrace);
+                throw;
             }
 
         }

@@ -16,21 +16,23 @@ namespace AutoFTP.FTP
                 request.Method = WebRequestMethods.Ftp.DownloadFile;
                 request.Credentials = new NetworkCredential(login, password);
 
-                FtpWebResponse response = (FtpWebResponse)request.GetResponse();
-                Stream ftpStream = response.GetResponseStream();
-                FileStream fs = new FileStream(dir, FileMode.Create);
-                byte[] buffer = new byte[64];
-                int size = 0;
-                while ((size = ftpStream.Read(buffer, 0, buffer.Length)) > 0)
+                using (FtpWebResponse response = (FtpWebResponse)request.GetResponse())
+                using (Stream ftpStream = response.GetResponseStream())
+                using (FileStream fs = new FileStream(dir, FileMode.Create))
                 {
-                    fs.Write(buffer, 0, size);
+                    byte[] buffer = new byte[64];
+                    int size = 0;
+                    while ((size = ftpStream.Read(buffer, 0, buffer.Length)) > 0)
+                    {
+                        fs.Write(buffer, 0, size);
+                    }
+                    fs.Close();
+                    response.Close();
                 }
-                fs.Close();
-                response.Close();
             }
             catch (Exception e)
             {
-                logger.Logger(e.Message, "DownloadFile", e.StackTrace);
+                logger.Logger(e.Message, "DownloadFile", "ERROR", e.StackTrace);
             }
 
         }

@@ -33,6 +33,10 @@ namespace AutoFTP.FTP
                 foreach (string line in lines)
                 {
                     string[] tokens = line.Split(new[] { ' ' }, 9, StringSplitOptions.RemoveEmptyEntries);
+                    if (tokens.Length < 9)
+                    {
+                        continue;
+                    }
 
                     string name = tokens[8];
                     string permissions = tokens[0];
@@ -53,6 +57,10 @@ namespace AutoFTP.FTP
                         }
 
                         await DownloadFtpDirectory(fileUrl + "/", localFilePath, braratro, progress, max, token);
+                        if (token.IsCancellationRequested)
+                        {
+                            return;
+                        }
                     }
                     else
                     {
@@ -82,7 +90,8 @@ namespace AutoFTP.FTP
             }
             catch (Exception e)
             {
-                logger.Logger(e.Message, "DownloadFtpDirectory", e.StackTrace);
+                logger.Logger(e.Message, "DownloadFtpDirectory", "ERROR", e.StackTrace);
+                throw;
             }
         }
 

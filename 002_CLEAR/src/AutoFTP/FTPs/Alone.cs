@@ -35,7 +35,7 @@ namespace AutoFTP.FTPs
                                 return;
                             }
                             target.Write(buffer, 0, bytesRead);
-                            int current = (int)target.Position;
+                            long current = target.Position;
 
                             function.SizeCalculateIProgress(length, current, progress, max);
                         }
@@ -44,7 +44,8 @@ namespace AutoFTP.FTPs
             }
             catch (System.Exception e)
             {
-                logger.Logger(e.Message, "DownloadFile", e.StackTrace);
+                logger.Logger(e.Message, "DownloadFile", "ERROR", e.StackTrace);
+                throw;
             }
 
         }

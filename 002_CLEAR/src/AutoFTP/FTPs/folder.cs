@@ -30,8 +30,8 @@ namespace AutoFTP.FTPs
                         }
                         catch (Exception e)
                         {
-                            logger.Logger(e.Message, "DownloadFtpDirectory", e.StackTrace);
-
+                            logger.Logger(e.Message, "DownloadFtpDirectory", "ERROR", e.StackTrace);
+                            throw;
                         }
                     }
                 }
@@ -40,6 +40,10 @@ namespace AutoFTP.FTPs
                 {
                     logger.Logger("Download file info: " + line, "DownloadFtpDirectory");
                     string[] tokens = line.Split(new[] { ' ' }, 9, StringSplitOptions.RemoveEmptyEntries);
+                    if (tokens.Length < 9)
+                    {
+                        continue;
+                    }
                     string name = tokens[8];
                     string permissions = tokens[0];
 
@@ -59,6 +63,10 @@ namespace AutoFTP.FTPs
                         }
 
                         await DownloadFtpDirectory(fileUrl + "/", localFilePath, braratro, progress, max, token);
+                        if (token.IsCancellationRequested)
+                        {
+                            return;
+                        }
                     }
                     else
                     {
@@ -78,7 +86,7 @@ namespace AutoFTP.FTPs
                                     return;
                                 }
                                 target.Write(buffer, 0, read);
-                                int currentPosition = (int)target.Position;
+                                long currentPosition = target.Position;
 
                                 function.SizeCalculateIProgress(size, currentPosition, progress, max);
                             }
@@ -88,8 +96,8 @@ namespace AutoFTP.FTPs
             }
             catch (Exception e)
             {
-                logger.Logger(e.Message, "DownloadFtpDirectory", e.StackTrace);
-
+                logger.Logger(e.Message, "DownloadFtpDirectory", "ERROR", e.StackTrace);
+                throw;
             }
         }
 

@@ -41,11 +41,13 @@ namespace AutoFTP.scripts
                 var data = auth.GetConnection(braratro, "RU");
                 string url = "ftp://" + data.ftp + "/" + data.folder + "/" + iver + "/Plugins/Front/";
                 string plugins = Helper.ProfileAppDataRoaming + "\\CLEAR_bat\\config\\" + type + "_plugins.dat";
-                FtpWebResponse Response3 = (FtpWebResponse)method.Make(url, (int)FTP_Method.NLST, braratro).GetResponse();
-                StreamReader sw2 = new StreamReader(Response3.GetResponseStream());
-                File.WriteAllText(plugins, sw2.ReadToEnd());
-                sw2.Close();
-                Response3.Close();
+                using (FtpWebResponse Response3 = (FtpWebResponse)method.Make(url, (int)FTP_Method.NLST, braratro).GetResponse())
+                using (StreamReader sw2 = new StreamReader(Response3.GetResponseStream()))
+                {
+                    File.WriteAllText(plugins, sw2.ReadToEnd());
+                    sw2.Close();
+                    Response3.Close();
+                }
 
                 string tempFile = Path.GetTempFileName();
                 var linesList0 = File.ReadAllLines(Helper.ProfileAppDataRoaming + "\\CLEAR_bat\\config\\" + type + "_plugins.dat").ToList();
@@ -84,6 +86,7 @@ namespace AutoFTP.scripts
 
                 }
                 File.WriteAllLines(Helper.ProfileAppDataRoaming + "\\CLEAR_bat\\config\\" + type + "_plugins.dat", linesList2);
+                File.Delete(tempFile);
             }
             catch (System.Exception exception2)
             {
@@ -113,11 +116,13 @@ namespace AutoFTP.scripts
                 Logs.Write("UpdateVersion:" + type, "Update FTP versions list", "INFO", "");
                 string url = "ftp://" + data.ftp + "/" + data.folder + "/";
                 string versions = Helper.ProfileAppDataRoaming + "\\CLEAR_bat\\config\\" + type + "_versions.dat";
-                FtpWebResponse Response = (FtpWebResponse)method.Make(url, (int)FTP_Method.NLST, braratro).GetResponse();
-                StreamReader sw = new StreamReader(Response.GetResponseStream());
-                File.WriteAllText(versions, sw.ReadToEnd());
-                sw.Close();
-                Response.Close();
+                using (FtpWebResponse Response = (FtpWebResponse)method.Make(url, (int)FTP_Method.NLST, braratro).GetResponse())
+                using (StreamReader sw = new StreamReader(Response.GetResponseStream()))
+                {
+                    File.WriteAllText(versions, sw.ReadToEnd());
+                    sw.Close();
+                    Response.Close();
+                }
 
                 string tempFile = Path.GetTempFileName();
                 var linesList = System.IO.File.ReadAllLines(Helper.ProfileAppDataRoaming + "\\CLEAR_bat\\config\\" + type + "_versions.dat").ToList();
@@ -130,65 +135,65 @@ namespace AutoFTP.scripts
                             linesList.RemoveAt(i);
                         }
 
-                        if (linesList[i].ToLower().StartsWith("4"))
+                        else if (linesList[i].ToLower().StartsWith("4"))
                         {
                             linesList.RemoveAt(i);
                         }
 
-                        if (linesList[i].ToLower().StartsWith("5"))
+                        else if (linesList[i].ToLower().StartsWith("5"))
                         {
                             linesList.RemoveAt(i);
                         }
 
-                        if (linesList[i].ToLower().StartsWith("6.0"))
+                        else if (linesList[i].ToLower().StartsWith("6.0"))
                         {
                             linesList.RemoveAt(i);
                         }
 
-                        if (linesList[i].ToLower().StartsWith("!"))
+                        else if (linesList[i].ToLower().StartsWith("!"))
                         {
                             linesList.RemoveAt(i);
                         }
 
-                        if (linesList[i].ToLower().StartsWith("m"))
+                        else if (linesList[i].ToLower().StartsWith("m"))
                         {
                             linesList.RemoveAt(i);
                         }
 
-                        if (linesList[i].ToLower().StartsWith("м"))
+                        else if (linesList[i].ToLower().StartsWith("м"))
                         {
                             linesList.RemoveAt(i);
                         }
 
-                        if (linesList[i].ToLower().StartsWith("c"))
+                        else if (linesList[i].ToLower().StartsWith("c"))
                         {
                             linesList.RemoveAt(i);
                         }
 
-                        if (linesList[i].ToLower().StartsWith("i"))
+                        else if (linesList[i].ToLower().StartsWith("i"))
                         {
                             linesList.RemoveAt(i);
                         }
-                        if (linesList[i].ToLower().StartsWith("w"))
+                        else if (linesList[i].ToLower().StartsWith("w"))
                         {
                             linesList.RemoveAt(i);
                         }
-                        if (linesList[i].ToLower().StartsWith("c"))
+                        else if (linesList[i].ToLower().StartsWith("c"))
                         {
                             linesList.RemoveAt(i);
                         }
-                        if (linesList[i].ToLower().StartsWith("f"))
+                        else if (linesList[i].ToLower().StartsWith("f"))
                         {
                             linesList.RemoveAt(i);
                         }
-                        if (linesList[i].ToLower().StartsWith("i"))
+                        else if (linesList[i].ToLower().StartsWith("i"))
                         {
                             linesList.RemoveAt(i);
                         }
 
                     } catch (Exception e5)
                     {
-                        Logs.Write("UpdateVersion:" + type, e5.Message, "ERROR", e5.StackTrace + "\type: " + braratro);
+                        Logs.Write("UpdateVersion:" + type, e5.Message, "ERROR", e5.StackTrace + "\rtype: " + braratro);
                     }
                 }
                 System.IO.File.WriteAllLines(Helper.ProfileAppDataRoaming + "\\CLEAR_bat\\config\\" + type + "_versions.dat", linesList);
@@ -198,12 +203,14 @@ namespace AutoFTP.scripts
                 string[] linesList2 = System.IO.File.ReadAllLines(input2);
                 Array.Sort(linesList2);
                 System.IO.File.WriteAllLines(output2, linesList2);
+                File.Delete(tempFile);
 
                 Logs.Write("UpdateVersion:" + type, "COMPLETE " + type, "INFO", "");
                 return true;
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                Logs.Write("UpdateVersion:" + type, e.Message, "ERROR", e.StackTrace);
                 return false;
             }
         }
