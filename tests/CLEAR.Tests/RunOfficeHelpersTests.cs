@@ -26,7 +26,7 @@ namespace CLEAR.Tests
         [Fact]
         public void PasswordArgs_AddsThePasswordFrom796_AndNothingBelow()
         {
-            Assert.Equal(" /password=secret", RunOfficeHelpers.PasswordArgs(new Connection { VersionRaw = "7.9.6.1234", password = "secret" }));
+            Assert.Equal(" /password=\"secret\"", RunOfficeHelpers.PasswordArgs(new Connection { VersionRaw = "7.9.6.1234", password = "secret" }));
             Assert.Null(RunOfficeHelpers.PasswordArgs(new Connection { VersionRaw = "8.1.2", password = " " }));
             Assert.Equal("", RunOfficeHelpers.PasswordArgs(new Connection { VersionRaw = "7.8.1", password = "secret" }));
         }

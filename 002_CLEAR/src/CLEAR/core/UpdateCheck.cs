@@ -120,7 +120,7 @@ namespace CLEAR.core
                 Logs.Write("UpdateCheck", err.Message, "ERROR", err.StackTrace);
             }
 
-            string FilePath = Directory.GetCurrentDirectory();
+            string FilePath = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location);
             string FileName = Path.GetFileName(Assembly.GetEntryAssembly().Location);
 
             Thread.Sleep(500);

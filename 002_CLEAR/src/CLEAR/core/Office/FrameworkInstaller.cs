@@ -47,6 +47,7 @@ namespace CLEAR.core.Office
                 };
                 compoments.Start();
                 compoments.WaitForExit();
+                compoments.Dispose();
 
                 Logs.Write("Framework", "Framework installed", "INFO");
             }
