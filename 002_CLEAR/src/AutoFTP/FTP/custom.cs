@@ -26,8 +26,6 @@ namespace AutoFTP.FTP
                     {
                         fs.Write(buffer, 0, size);
                     }
-                    fs.Close();
-                    response.Close();
                 }
             }
             catch (Exception e)

@@ -45,8 +45,6 @@ namespace AutoFTP.scripts
                 using (StreamReader sw2 = new StreamReader(Response3.GetResponseStream()))
                 {
                     File.WriteAllText(plugins, sw2.ReadToEnd());
-                    sw2.Close();
-                    Response3.Close();
                 }
 
                 string tempFile = Path.GetTempFileName();
@@ -120,8 +118,6 @@ namespace AutoFTP.scripts
                 using (StreamReader sw = new StreamReader(Response.GetResponseStream()))
                 {
                     File.WriteAllText(versions, sw.ReadToEnd());
-                    sw.Close();
-                    Response.Close();
                 }
 
                 string tempFile = Path.GetTempFileName();
