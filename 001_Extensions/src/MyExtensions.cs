@@ -12,7 +12,7 @@ namespace Extensions
 
             // Each Init call captures its own flag in the handlers below, so every box keeps
             // separate hint state.
-            bool pmp = true;
+            bool promptShown = true;
 
             textBox.ForeColor = System.Drawing.Color.Gray;
 
@@ -25,9 +25,9 @@ namespace Extensions
                     return;
 
                 // erase prompt
-                if (pmp)
+                if (promptShown)
                 {
-                    pmp = false;
+                    promptShown = false;
                     textBox.Text = "";
                     textBox.ForeColor = System.Drawing.Color.Black;
                 }
@@ -39,17 +39,17 @@ namespace Extensions
                 // bring back prompt
                 if (box.Text.Length == 0)
                 {
-                    pmp = true;
+                    promptShown = true;
                     box.Text = prompt;
                     // Must come after setting Text: that fires TextChanged, which turns any
                     // non-empty text black, so gray has to be applied last.
                     box.ForeColor = System.Drawing.Color.Gray;
                 }
 
-                // set pmp flag again when the text is empty
-                else if (!pmp && string.IsNullOrEmpty(textBox.Text))
+                // set promptShown flag again when the text is empty
+                else if (!promptShown && string.IsNullOrEmpty(textBox.Text))
                 {
-                    pmp = true;
+                    promptShown = true;
                     textBox.Text = prompt;
                     textBox.ForeColor = System.Drawing.Color.Gray;
                 }
