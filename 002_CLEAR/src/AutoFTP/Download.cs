@@ -6,8 +6,6 @@ using System.Threading.Tasks;
 using function = AutoFTP.FTPHelp;
 using logger = AutoFTP.FTPHelp;
 using AutoFTP.connectors;
-using static System.Net.WebRequestMethods;
-using static System.Windows.Forms.VisualStyles.VisualStyleElement;
 
 namespace AutoFTP
 {

@@ -6,9 +6,7 @@ using System.Collections.Generic;
 using System.Linq;
 using FluentFTP;
 using System.Threading.Tasks;
-using System.Runtime.ExceptionServices;
 using System.Threading;
-using System.Windows;
 using CLEAR.core.stg;
 using AutoFTP.connectors;
 
@@ -100,27 +98,23 @@ namespace AutoFTP
                             Logger("FluentFTP: " + n.Message + "\r" + n.StackTrace);
                         }
                         var request = method.Make(url, 2, braratro);
-                        long size_;
-
                         var req_folder = method.Make("ftp://" + data.ftp + "/" + data.folder + "/", (int)FTP_Method.NLST, braratro);
 
-                        var deaited = req_folder.GetResponse();
-                        using (var response_folder = (FtpWebResponse)deaited)
+                        using (var response_folder = (FtpWebResponse)req_folder.GetResponse())
                         {
                             response_folder.Close();
                         }
 
                         using (var response = (FtpWebResponse)request.GetResponse())
                         {
-                            size_ = response.ContentLength;
+                            size = response.ContentLength;
                             if (settingsCore.debugMode)
                             {
-                                Logger("FTP size - " + size_, "AutoFTP", "DEBUG");
+                                Logger("FTP size - " + size, "AutoFTP", "DEBUG");
                             }
                             response.Close();
 
                         }
-                        size = size_;
                     }
                     catch (WebException e)
                     {
@@ -168,7 +162,7 @@ namespace AutoFTP
         {
             try
             {
-                int percentage = Convert.ToInt32(Math.Round(((double)current / (double)size * 100), 0));
+                int percentage = Convert.ToInt32(Math.Round(((double)current / size * 100), 0));
                 if (percentage != _lastReportedPercentage)
                 {
                     _lastReportedPercentage = percentage;

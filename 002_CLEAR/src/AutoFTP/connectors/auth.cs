@@ -1,9 +1,5 @@
 using AutoFTP;
-using Microsoft.Win32;
 using System.Net;
-using System.Runtime;
-using System.Runtime.ConstrainedExecution;
-using System.Windows.Markup;
 using AutoFTP.connectors;
 
 namespace AutoFTP.connectors

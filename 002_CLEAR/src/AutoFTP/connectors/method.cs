@@ -7,9 +7,9 @@ namespace AutoFTP.connectors
     {
         public static FtpWebRequest Make(string url, int type, bool braratro, string region = "RU")
         {
-            data.connection data = auth.GetConnection(braratro, region);
+            data.connection connection = auth.GetConnection(braratro, region);
             FtpWebRequest request = (FtpWebRequest)WebRequest.Create(url);
-            request.Credentials = data.credentials;
+            request.Credentials = connection.credentials;
 
 
             if (braratro)
@@ -18,7 +18,7 @@ namespace AutoFTP.connectors
                 {
                     request.Method = WebRequestMethods.Ftp.ListDirectoryDetails;
                 }
-                if (type == 1)
+                if (type == (int)FTP_Method.DOWNLOAD)
                 {
                     request.Method = WebRequestMethods.Ftp.DownloadFile;
                 }
@@ -27,7 +27,7 @@ namespace AutoFTP.connectors
                     request.Method = WebRequestMethods.Ftp.GetFileSize;
                     request.UsePassive = true;
                 }
-                if (type == 3)
+                if (type == (int)FTP_Method.NLST)
                 {
                     request.Method = WebRequestMethods.Ftp.ListDirectory;
                 }
@@ -37,12 +37,12 @@ namespace AutoFTP.connectors
                 request.EnableSsl = true;
                 request.UsePassive = true;
                 request.UseBinary = true;
-                request.Credentials = data.credentials;
+                request.Credentials = connection.credentials;
                 if (type == 0)
                 {
                     request.Method = WebRequestMethods.Ftp.ListDirectoryDetails;
                 }
-                if (type == 1)
+                if (type == (int)FTP_Method.DOWNLOAD)
                 {
                     request.Method = WebRequestMethods.Ftp.DownloadFile;
                 }
@@ -50,7 +50,7 @@ namespace AutoFTP.connectors
                 {
                     request.Method = WebRequestMethods.Ftp.GetFileSize;
                 }
-                if (type == 3)
+                if (type == (int)FTP_Method.NLST)
                 {
                     request.Method = WebRequestMethods.Ftp.ListDirectory;
                 }

@@ -41,10 +41,10 @@ namespace AutoFTP.scripts
                 var data = auth.GetConnection(braratro, "RU");
                 string url = "ftp://" + data.ftp + "/" + data.folder + "/" + iver + "/Plugins/Front/";
                 string plugins = Helper.ProfileAppDataRoaming + "\\CLEAR_bat\\config\\" + type + "_plugins.dat";
-                using (FtpWebResponse Response3 = (FtpWebResponse)method.Make(url, (int)FTP_Method.NLST, braratro).GetResponse())
-                using (StreamReader sw2 = new StreamReader(Response3.GetResponseStream()))
+                using (FtpWebResponse response = (FtpWebResponse)method.Make(url, (int)FTP_Method.NLST, braratro).GetResponse())
+                using (StreamReader reader = new StreamReader(response.GetResponseStream()))
                 {
-                    File.WriteAllText(plugins, sw2.ReadToEnd());
+                    File.WriteAllText(plugins, reader.ReadToEnd());
                 }
 
                 string tempFile = Path.GetTempFileName();
@@ -86,9 +86,9 @@ namespace AutoFTP.scripts
                 File.WriteAllLines(Helper.ProfileAppDataRoaming + "\\CLEAR_bat\\config\\" + type + "_plugins.dat", linesList2);
                 File.Delete(tempFile);
             }
-            catch (System.Exception exception2)
+            catch (System.Exception exception)
             {
-                Logs.Write("UpdatePluginsList", exception2.Message, "ERROR", exception2.StackTrace);
+                Logs.Write("UpdatePluginsList", exception.Message, "ERROR", exception.StackTrace);
             }
         }
         public static void UpdateVersion(bool braratro)
@@ -114,10 +114,10 @@ namespace AutoFTP.scripts
                 Logs.Write("UpdateVersion:" + type, "Update FTP versions list", "INFO", "");
                 string url = "ftp://" + data.ftp + "/" + data.folder + "/";
                 string versions = Helper.ProfileAppDataRoaming + "\\CLEAR_bat\\config\\" + type + "_versions.dat";
-                using (FtpWebResponse Response = (FtpWebResponse)method.Make(url, (int)FTP_Method.NLST, braratro).GetResponse())
-                using (StreamReader sw = new StreamReader(Response.GetResponseStream()))
+                using (FtpWebResponse response = (FtpWebResponse)method.Make(url, (int)FTP_Method.NLST, braratro).GetResponse())
+                using (StreamReader reader = new StreamReader(response.GetResponseStream()))
                 {
-                    File.WriteAllText(versions, sw.ReadToEnd());
+                    File.WriteAllText(versions, reader.ReadToEnd());
                 }
 
                 string tempFile = Path.GetTempFileName();
@@ -187,9 +187,9 @@ namespace AutoFTP.scripts
                             linesList.RemoveAt(i);
                         }
 
-                    } catch (Exception e5)
+                    } catch (Exception e)
                     {
-                        Logs.Write("UpdateVersion:" + type, e5.Message, "ERROR", e5.StackTrace + "\rtype: " + braratro);
+                        Logs.Write("UpdateVersion:" + type, e.Message, "ERROR", e.StackTrace + "\rtype: " + braratro);
                     }
                 }
                 System.IO.File.WriteAllLines(Helper.ProfileAppDataRoaming + "\\CLEAR_bat\\config\\" + type + "_versions.dat", linesList);
