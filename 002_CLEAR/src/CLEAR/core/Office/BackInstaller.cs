@@ -56,16 +56,15 @@ namespace CLEAR.core.Office
                 item.type = getType(braratro);
 
 
-                string file3 = item.type;
-                string file4 = getEditionName(edition);
+                string editionName = getEditionName(edition);
 
-                string url = OfficeScripts.BackOfficeStart.InstallerV2.getLink(file3, versionraw, file4);
+                string url = OfficeScripts.BackOfficeStart.InstallerV2.getLink(item.type, versionraw, editionName);
                 string tempFolder = LoadRequired.required.DistrTempFolder + Guid.NewGuid().ToString() + @"\";
                 if (!Directory.Exists(tempFolder))
                 {
                     Directory.CreateDirectory(tempFolder);
                 }
-                string filePath = tempFolder + OfficeScripts.BackOfficeStart.InstallerV2.packageName(file4);
+                string filePath = tempFolder + OfficeScripts.BackOfficeStart.InstallerV2.packageName(editionName);
                 await HTTP.DownloadAndSaveFileAsync(url, filePath, progress, max, token).ConfigureAwait(false);
                 OfficeScripts.BackOfficeStart.InstallerV2.Installer(filePath, tempFolder, installdir, braratro);
             }
@@ -83,7 +82,7 @@ namespace CLEAR.core.Office
         {
             try
             {
-                AutoFTP.connectors.data.connection item2 = AutoFTP.connectors.auth.GetConnection(braratro, "RU");
+                AutoFTP.connectors.data.connection ftpConnection = AutoFTP.connectors.auth.GetConnection(braratro, "RU");
 
                 string TalrodexBraratro = null;
                 if (braratro)
@@ -95,11 +94,10 @@ namespace CLEAR.core.Office
                     TalrodexBraratro = "talrodex";
                 }
 
-                int Mx = 100;
-                max.Report(Mx);
+                max.Report(100);
 
 
-                bool g64 = Environment.Is64BitOperatingSystem;
+                bool is64Bit = Environment.Is64BitOperatingSystem;
 
                 string ServerHostFTP = null;
                 string ServerFTP = null;
@@ -113,22 +111,22 @@ namespace CLEAR.core.Office
                     string InstallerTomcatx64 = TalrodexBraratro + "RMS.Tomcat.x64.msi";
                     string InstallerTomcatx86 = TalrodexBraratro + "RMS.Tomcat.x86.msi";
                     tomcat = "braratroRMS";
-                    if (g64)
+                    if (is64Bit)
                     {
                         installerTomcat = InstallerTomcatx64; 
                     }
-                    if (!g64)
+                    if (!is64Bit)
                     {
                         installerTomcat = InstallerTomcatx86;
                     }
                     ServerFTP = "/Setup/RMS/packages/Server/";
                     string InstallerServerx64 = TalrodexBraratro + "RMS.Server.x64.msi";
                     string InstallerServerx86 = TalrodexBraratro + "RMS.Server.x86.msi";
-                    if (g64)
+                    if (is64Bit)
                     {
                         installerServer = InstallerServerx64;
                     }
-                    if (!g64)
+                    if (!is64Bit)
                     {
                         installerServer = InstallerServerx86;
                     }
@@ -140,22 +138,22 @@ namespace CLEAR.core.Office
                     string InstallerTomcatx64 = TalrodexBraratro + "Chain.Tomcat.x64.msi";
                     string InstallerTomcatx86 = TalrodexBraratro + "Chain.Tomcat.x86.msi";
                     tomcat = "braratroChain";
-                    if (g64)
+                    if (is64Bit)
                     {
                         installerTomcat = InstallerTomcatx64;
                     }
-                    if (!g64)
+                    if (!is64Bit)
                     {
                         installerTomcat = InstallerTomcatx86;
                     }
                     ServerFTP = "/Setup/Chain/packages/Server/";
                     string InstallerServerx64 = TalrodexBraratro + "Chain.Server.x64.msi";
                     string InstallerServerx86 = TalrodexBraratro + "Chain.Server.x86.msi";
-                    if (g64)
+                    if (is64Bit)
                     {
                         installerServer = InstallerServerx64;
                     }
-                    if (!g64)
+                    if (!is64Bit)
                     {
                         installerServer = InstallerServerx86;
                     }
@@ -163,40 +161,38 @@ namespace CLEAR.core.Office
 
 
 
-                string url_ServerHost = @"ftp://" + item2.ftp + "/" + item2.folder + "/" + versionraw + ServerHostFTP;
-                string url_Server = @"ftp://" + item2.ftp + "/" + item2.folder + "/" + versionraw + ServerFTP;
-                string iver = versionraw;
-                string path_ServerHost = LoadRequired.required.DistrTempFolder + NewID.ToString() + "\\RMSServer_Temp" + iver + @"\ServerHost\";
-                string path_Server = LoadRequired.required.DistrTempFolder + NewID.ToString() + "\\RMSServer_Temp" + iver + @"\Server\";
+                string url_ServerHost = @"ftp://" + ftpConnection.ftp + "/" + ftpConnection.folder + "/" + versionraw + ServerHostFTP;
+                string url_Server = @"ftp://" + ftpConnection.ftp + "/" + ftpConnection.folder + "/" + versionraw + ServerFTP;
+                string path_ServerHost = LoadRequired.required.DistrTempFolder + NewID.ToString() + "\\RMSServer_Temp" + versionraw + @"\ServerHost\";
+                string path_Server = LoadRequired.required.DistrTempFolder + NewID.ToString() + "\\RMSServer_Temp" + versionraw + @"\Server\";
 
 
-                if (System.IO.Directory.Exists(LoadRequired.required.DistrTempFolder + NewID.ToString() + "\\RMSServer_Temp" + iver))
+                if (System.IO.Directory.Exists(LoadRequired.required.DistrTempFolder + NewID.ToString() + "\\RMSServer_Temp" + versionraw))
                 {
-                    System.IO.Directory.Delete(LoadRequired.required.DistrTempFolder + NewID.ToString() + "\\RMSServer_Temp" + iver, true);
+                    System.IO.Directory.Delete(LoadRequired.required.DistrTempFolder + NewID.ToString() + "\\RMSServer_Temp" + versionraw, true);
                 }
                 System.IO.Directory.CreateDirectory(path_ServerHost);
                 System.IO.Directory.CreateDirectory(path_Server);
 
 
 
-                int prog = 10;
-                progress.Report(prog);
+                progress.Report(10);
 
 
-                string dirsource = LoadRequired.required.DistrTempFolder + NewID.ToString() + "\\RMSServer_Temp" + iver + @"\Server_" + versionraw + @"\braratro\" + tomcat + @"\Server";
+                string dirsource = LoadRequired.required.DistrTempFolder + NewID.ToString() + "\\RMSServer_Temp" + versionraw + @"\Server_" + versionraw + @"\braratro\" + tomcat + @"\Server";
 
 
 
                 await AutoFTP.Download.DownloadFolder(url_Server, path_Server, braratro, true, token, progress, max);
 
-                string ssfs = LoadRequired.required.DistrTempFolder + NewID.ToString() + "\\RMSServer_Temp" + iver + @"\Server\" + installerServer;
-                using (InstallPackage InstallPackageServer = new InstallPackage(@ssfs, DatabaseOpenMode.Direct, null, LoadRequired.required.DistrTempFolder + NewID.ToString() + "\\RMSServer_Temp" + iver + @"\Server_" + versionraw))
+                string serverPackage = LoadRequired.required.DistrTempFolder + NewID.ToString() + "\\RMSServer_Temp" + versionraw + @"\Server\" + installerServer;
+                using (InstallPackage InstallPackageServer = new InstallPackage(serverPackage, DatabaseOpenMode.Direct, null, LoadRequired.required.DistrTempFolder + NewID.ToString() + "\\RMSServer_Temp" + versionraw + @"\Server_" + versionraw))
                 {
                     InstallPackageServer.ExtractFiles();
                 }
                 await AutoFTP.Download.DownloadFolder(url_ServerHost, path_ServerHost, braratro, true, token, progress, max);
-                string sfs = LoadRequired.required.DistrTempFolder + NewID.ToString() + "\\RMSServer_Temp" + iver + @"\ServerHost\" + installerTomcat;
-                using (InstallPackage InstallPackageTomcat = new InstallPackage(@sfs, DatabaseOpenMode.Direct, null, LoadRequired.required.DistrTempFolder + NewID.ToString() + "\\RMSServer_Temp" + iver + @"\Server_" + versionraw))
+                string tomcatPackage = LoadRequired.required.DistrTempFolder + NewID.ToString() + "\\RMSServer_Temp" + versionraw + @"\ServerHost\" + installerTomcat;
+                using (InstallPackage InstallPackageTomcat = new InstallPackage(tomcatPackage, DatabaseOpenMode.Direct, null, LoadRequired.required.DistrTempFolder + NewID.ToString() + "\\RMSServer_Temp" + versionraw + @"\Server_" + versionraw))
                 {
                     InstallPackageTomcat.ExtractFiles();
                 }
@@ -206,11 +202,9 @@ namespace CLEAR.core.Office
                 Thread.Sleep(4000);
                 System.IO.Directory.Delete(LoadRequired.required.DistrTempFolder + NewID.ToString(), true);
 
-                Mx = 100;
-                max.Report(Mx);
+                max.Report(100);
 
-                prog = 60;
-                progress.Report(prog);
+                progress.Report(60);
                 ServerConfig(stg.settingsCore.RMS_port, installdir, token, progress, max);
 
             }
@@ -278,8 +272,7 @@ namespace CLEAR.core.Office
                 Directory.Delete(installdir + @"\webapps", true);
             }
 
-            int prog = 70;
-            progress.Report(prog);
+            progress.Report(70);
         }
     }
 }

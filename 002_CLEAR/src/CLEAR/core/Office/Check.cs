@@ -135,12 +135,12 @@ namespace CLEAR.core.Office
                 return item;
             }
         }
-        private static void SaveToCsv<getServerInfoCSV>(List<getServerInfoCSV> reportData, string path)
+        private static void SaveToCsv<T>(List<T> reportData, string path)
         {
             try
             {
                 var lines = new List<string>();
-                IEnumerable<PropertyDescriptor> props = TypeDescriptor.GetProperties(typeof(getServerInfoCSV)).OfType<PropertyDescriptor>();
+                IEnumerable<PropertyDescriptor> props = TypeDescriptor.GetProperties(typeof(T)).OfType<PropertyDescriptor>();
                 var header = string.Join(";", props.ToList().Select(x => x.Name));
                 lines.Add(header);
 

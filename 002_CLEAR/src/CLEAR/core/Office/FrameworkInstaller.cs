@@ -29,25 +29,24 @@ namespace CLEAR.core.Office
                 }
                 #endregion
 
-                string pp = versionraw,
-                    folderPath = LoadRequired.required.DistrTempFolder + NewID.ToString() + @"\Framework_Temp" + pp + @"\";
+                string folderPath = LoadRequired.required.DistrTempFolder + NewID.ToString() + @"\Framework_Temp" + versionraw + @"\";
 
                 System.IO.Directory.CreateDirectory(folderPath);
 
-                AutoFTP.Download.DownloadFolder("ftp://" + connection.ftp + "/" + connection.folder + "/" + pp + folder, folderPath, braratro, true, token, progress, max).Wait();
+                AutoFTP.Download.DownloadFolder("ftp://" + connection.ftp + "/" + connection.folder + "/" + versionraw + folder, folderPath, braratro, true, token, progress, max).Wait();
 
                 if (RunOfficeHelpers.cancelMethod("Framework", token)) { return; }
 
-                // msi compoments braratro
-                Process compoments = new System.Diagnostics.Process();
-                compoments.StartInfo = new System.Diagnostics.ProcessStartInfo
+                // msi components braratro
+                Process components = new System.Diagnostics.Process();
+                components.StartInfo = new System.Diagnostics.ProcessStartInfo
                 {
                     FileName = "msiexec",
                     Arguments = "/i \"" + folderPath + packageName + "\""
                 };
-                compoments.Start();
-                compoments.WaitForExit();
-                compoments.Dispose();
+                components.Start();
+                components.WaitForExit();
+                components.Dispose();
 
                 Logs.Write("Framework", "Framework installed", "INFO");
             }

@@ -46,23 +46,23 @@ namespace CLEAR.core.Office
                 string http = CheckHttp(url, port);
 
                 XmlDocument doc = new XmlDocument();
-                string stream = http + "://" + url + ":" + port + "/resto/get_server_info.jsp?encoding=UTF-8";
+                string infoUrl = http + "://" + url + ":" + port + "/resto/get_server_info.jsp?encoding=UTF-8";
                 try
                 {
-                    HttpWebRequest request = (HttpWebRequest)WebRequest.Create(stream);
+                    HttpWebRequest request = (HttpWebRequest)WebRequest.Create(infoUrl);
                     request.Timeout = stg.settingsCore.checkTimeout;
-                    using (System.IO.Stream streamm = ((HttpWebResponse)request.GetResponse()).GetResponseStream())
+                    using (System.IO.Stream stream = ((HttpWebResponse)request.GetResponse()).GetResponseStream())
                     {
-                        XmlTextReader Textreader = new XmlTextReader(streamm);
-                        Textreader.XmlResolver = null;
+                        XmlTextReader reader = new XmlTextReader(stream);
+                        reader.XmlResolver = null;
 
-                        doc.Load(Textreader);
+                        doc.Load(reader);
 
                     }
                 }
                 catch (Exception ex)
                 {
-                    Logs.Write("GetInfo", stream, "INFO");
+                    Logs.Write("GetInfo", infoUrl, "INFO");
                     Logs.Write("GetInfo", ex.Message, "DEBUG", ex.StackTrace);
                     return null;
                 }
@@ -95,23 +95,23 @@ namespace CLEAR.core.Office
                 string http = CheckHttp(url, port);
 
                 XmlDocument doc = new XmlDocument();
-                string stream = http + "://" + url + ":" + port + "/resto/get_server_info.jsp?encoding=UTF-8";
+                string infoUrl = http + "://" + url + ":" + port + "/resto/get_server_info.jsp?encoding=UTF-8";
                 try
                 {
-                    HttpWebRequest request = (HttpWebRequest)WebRequest.Create(stream);
+                    HttpWebRequest request = (HttpWebRequest)WebRequest.Create(infoUrl);
                     request.Timeout = stg.settingsCore.checkTimeout;
-                    using (System.IO.Stream streamm = ((HttpWebResponse)request.GetResponse()).GetResponseStream())
+                    using (System.IO.Stream stream = ((HttpWebResponse)request.GetResponse()).GetResponseStream())
                     {
-                        XmlTextReader Textreader = new XmlTextReader(streamm);
-                        Textreader.XmlResolver = null;
+                        XmlTextReader reader = new XmlTextReader(stream);
+                        reader.XmlResolver = null;
 
-                        doc.Load(Textreader);
+                        doc.Load(reader);
 
                     }
                 }
                 catch (Exception ex)
                 {
-                    Logs.Write("GetName", stream, "INFO");
+                    Logs.Write("GetName", infoUrl, "INFO");
                     Logs.Write("GetName", ex.Message, "DEBUG", ex.StackTrace);
                     return null;
                 }
@@ -135,23 +135,23 @@ namespace CLEAR.core.Office
                 string http = CheckHttp(url, port);
 
                 XmlDocument doc = new XmlDocument();
-                string stream = http + "://" + url + ":" + port + "/resto/get_server_info.jsp?encoding=UTF-8";
+                string infoUrl = http + "://" + url + ":" + port + "/resto/get_server_info.jsp?encoding=UTF-8";
                 try
                 {
-                    HttpWebRequest request = (HttpWebRequest)WebRequest.Create(stream);
+                    HttpWebRequest request = (HttpWebRequest)WebRequest.Create(infoUrl);
                     request.Timeout = stg.settingsCore.checkTimeout;
-                    using (System.IO.Stream streamm = ((HttpWebResponse)request.GetResponse()).GetResponseStream())
+                    using (System.IO.Stream stream = ((HttpWebResponse)request.GetResponse()).GetResponseStream())
                     {
-                        XmlTextReader Textreader = new XmlTextReader(streamm);
-                        Textreader.XmlResolver = null;
+                        XmlTextReader reader = new XmlTextReader(stream);
+                        reader.XmlResolver = null;
 
-                        doc.Load(Textreader);
+                        doc.Load(reader);
 
                     }
                 }
                 catch (Exception ex)
                 {
-                    Logs.Write("GetName", stream, "INFO");
+                    Logs.Write("GetName", infoUrl, "INFO");
                     Logs.Write("GetName", ex.Message, "DEBUG", ex.StackTrace);
                     return null;
                 }
@@ -171,8 +171,8 @@ namespace CLEAR.core.Office
         {
             try
             {
-                using (var client0 = new WebClient())
-                using (client0.OpenRead("http://" + url + ":" + port + "/resto/get_server_info.jsp?encoding=UTF-8"))
+                using (var client = new WebClient())
+                using (client.OpenRead("http://" + url + ":" + port + "/resto/get_server_info.jsp?encoding=UTF-8"))
                 {
                     return "http";
                 }
@@ -181,8 +181,8 @@ namespace CLEAR.core.Office
             {
                 try
                 {
-                    using (var client1 = new WebClient())
-                    using (client1.OpenRead("https://" + url + ":" + port + "/resto/get_server_info.jsp?encoding=UTF-8"))
+                    using (var client = new WebClient())
+                    using (client.OpenRead("https://" + url + ":" + port + "/resto/get_server_info.jsp?encoding=UTF-8"))
                     {
                         return "https";
                     }
@@ -193,7 +193,7 @@ namespace CLEAR.core.Office
         }
         public static string GetEdition(string url, string port)
         {
-            string version = null;
+            string edition = null;
             try
             {
                 string http = CheckHttp(url, port);
@@ -206,14 +206,14 @@ namespace CLEAR.core.Office
 
                 foreach (XmlNode node in nodeList)
                 {
-                    version = node["edition"].InnerText;
+                    edition = node["edition"].InnerText;
                 }
             }
             catch (Exception)
             {
                 return null;
             }
-            return version;
+            return edition;
         }
     }
 }

@@ -31,7 +31,7 @@ namespace CLEAR.core.OfficeScripts.BackOfficeStart
 				{
 					Logs.Write("Installer", "START", "INFO", "");
 					Microsoft.Tools.WindowsInstallerXml.Unbinder unbinder = new Microsoft.Tools.WindowsInstallerXml.Unbinder();
-					unbinder.Unbind(@filePath, Microsoft.Tools.WindowsInstallerXml.OutputType.Bundle, tempPath);
+					unbinder.Unbind(filePath, Microsoft.Tools.WindowsInstallerXml.OutputType.Bundle, tempPath);
 					string bit = "";
 					if (Environment.Is64BitOperatingSystem)
 					{
@@ -50,31 +50,31 @@ namespace CLEAR.core.OfficeScripts.BackOfficeStart
 					{
 						TalrodexBraratro = "Talrodex";
 					}
-					string FrontOfficePackage = @tempPath + "\\AttachedContainer\\packages\\Front" + @"\" + TalrodexBraratro + "RMS.Front." + bit + ".msi";
-					string sourceExtractPathF = @tempPath + @"\" + TalrodexBraratro + @"\" + TalrodexBraratro + @"RMS\Front.Net";
-					string BackOfficePackage = @tempPath + "\\AttachedContainer\\packages\\BackOffice" + @"\" + TalrodexBraratro + "RMS.BackOffice." + bit + ".msi";
-					string sourceExtractPath = @tempPath + @"\" + TalrodexBraratro + @"\" + TalrodexBraratro + @"RMS\Office";
-					string ChainOfficePackage = @tempPath + "\\AttachedContainer\\packages\\BackOffice" + @"\" + TalrodexBraratro + "Chain.BackOffice." + bit + ".msi";
-					string ChainExtractPath = @tempPath + @"\" + TalrodexBraratro + @"\" + TalrodexBraratro + @"Chain\Office";
+					string FrontOfficePackage = tempPath + "\\AttachedContainer\\packages\\Front" + @"\" + TalrodexBraratro + "RMS.Front." + bit + ".msi";
+					string sourceExtractPathF = tempPath + @"\" + TalrodexBraratro + @"\" + TalrodexBraratro + @"RMS\Front.Net";
+					string BackOfficePackage = tempPath + "\\AttachedContainer\\packages\\BackOffice" + @"\" + TalrodexBraratro + "RMS.BackOffice." + bit + ".msi";
+					string sourceExtractPath = tempPath + @"\" + TalrodexBraratro + @"\" + TalrodexBraratro + @"RMS\Office";
+					string ChainOfficePackage = tempPath + "\\AttachedContainer\\packages\\BackOffice" + @"\" + TalrodexBraratro + "Chain.BackOffice." + bit + ".msi";
+					string ChainExtractPath = tempPath + @"\" + TalrodexBraratro + @"\" + TalrodexBraratro + @"Chain\Office";
 
 
-					string FrameworkPackage = @tempPath + "\\AttachedContainer\\packages\\Framework\\FrameworkComponents.msi";
-					Directory.CreateDirectory(@extractPath);
-					Directory.CreateDirectory(@tempPath);
+					string FrameworkPackage = tempPath + "\\AttachedContainer\\packages\\Framework\\FrameworkComponents.msi";
+					Directory.CreateDirectory(extractPath);
+					Directory.CreateDirectory(tempPath);
 					//extract the FrontOffice package
 
 
 
 					if (File.Exists(FrontOfficePackage))
 					{
-						using (InstallPackage FrontOp = new InstallPackage(@FrontOfficePackage, DatabaseOpenMode.Direct, null, @tempPath))
+						using (InstallPackage FrontOp = new InstallPackage(FrontOfficePackage, DatabaseOpenMode.Direct, null, tempPath))
 						{
 							FrontOp.ExtractFiles();
 							//copy the files to the appropriate folder
 						}
 						try
 						{
-							CopyFilesRecursively(sourceExtractPathF, @extractPath);
+							CopyFilesRecursively(sourceExtractPathF, extractPath);
 						}
 						catch
 						{
@@ -84,14 +84,14 @@ namespace CLEAR.core.OfficeScripts.BackOfficeStart
 
 					else if (File.Exists(BackOfficePackage))
 					{
-						using (InstallPackage BackOp = new InstallPackage(@BackOfficePackage, DatabaseOpenMode.Direct, null, @tempPath))
+						using (InstallPackage BackOp = new InstallPackage(BackOfficePackage, DatabaseOpenMode.Direct, null, tempPath))
 						{
 							BackOp.ExtractFiles();
 							//copy the files to the appropriate folder
 						}
 						try
 						{
-							CopyFilesRecursively(sourceExtractPath, @extractPath);
+							CopyFilesRecursively(sourceExtractPath, extractPath);
 						}
 						catch
 						{
@@ -99,14 +99,14 @@ namespace CLEAR.core.OfficeScripts.BackOfficeStart
 					}
 					else if (File.Exists(ChainOfficePackage))
 					{
-						using (InstallPackage InstallPackageChain = new InstallPackage(@ChainOfficePackage, DatabaseOpenMode.Direct, null, @tempPath))
+						using (InstallPackage InstallPackageChain = new InstallPackage(ChainOfficePackage, DatabaseOpenMode.Direct, null, tempPath))
 						{
 							InstallPackageChain.ExtractFiles();
 							//copy the files to the appropriate folder
 						}
 						try
 						{
-							CopyFilesRecursively(ChainExtractPath, @extractPath);
+							CopyFilesRecursively(ChainExtractPath, extractPath);
 						}
 						catch
 						{
@@ -118,7 +118,7 @@ namespace CLEAR.core.OfficeScripts.BackOfficeStart
 						{
 							Process p = new Process();
 							p.StartInfo.FileName = "msiexec";
-							p.StartInfo.Arguments = "/i \"" + @FrameworkPackage + "\"";
+							p.StartInfo.Arguments = "/i \"" + FrameworkPackage + "\"";
 							p.Start();
 							p.WaitForExit();
 						}
@@ -133,7 +133,7 @@ namespace CLEAR.core.OfficeScripts.BackOfficeStart
 					try
 					{
 						//after successful assembling we can clear the temp folder
-						Directory.Delete(@tempPath, true);
+						Directory.Delete(tempPath, true);
 					}
 					catch
 					{
