@@ -24,7 +24,7 @@ namespace CLEAR.core
             // ';'. They are Date & Time, Event, User, Email, IP Address and Details, so the
             // exported rows must use the same separator and order. Any property missing from this
             // initializer keeps langModel's default value.
-            langModel a = new langModel
+            langModel engLang = new langModel
             {
                 TelegramChat = "Telegram chat",
                 Favorites = "Favorites",
@@ -612,10 +612,10 @@ namespace CLEAR.core
             };
             // Publishes this instance as the active language before returning it, so the caller
             // and everything reading lang.language share the same object.
-            lang.language = a;
+            lang.language = engLang;
             // Returns the same instance that was just made active, letting callers use it directly
             // without reading lang.language again.
-            return a;
+            return engLang;
         }
     }
 }

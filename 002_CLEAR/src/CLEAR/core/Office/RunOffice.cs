@@ -7,7 +7,6 @@ using System.Threading;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using System.Windows;
-using System.Windows.Media.TextFormatting;
 using System.Xml;
 using CLEAR;
 
@@ -68,60 +67,60 @@ namespace CLEAR.core.Office
                 }
 
                 //CHECK TYPE
-                string talrodex = null;
-                string braratro = null;
-                string syrvei = null;
-                string iikoi = null;
+                string chainFolderName = null;
+                string chainFolder = null;
+                string rmsFolderName = null;
+                string rmsFolder = null;
 
-                // Passed on as "braratro" to ConfigGenerator, ConfigWriter and BackInstaller; false
-                // makes ConfigWriter write both the braratro and the Talrodex config folders.
-                bool core = true;
+                // Passed on to ConfigGenerator, ConfigWriter and BackInstaller; false makes
+                // ConfigWriter write both the braratro and the Talrodex config folders.
+                bool braratro = true;
 
                 // If item.type contains neither marker, all four folder values stay null and the
                 // paths below are built from empty parts.
                 if (item.type.Contains("talrodex"))
                 {
-                    talrodex = stg.settingsCore.TalrodexChainFolderName;
-                    braratro = stg.settingsCore.TalrodexChainFolder;
-                    syrvei = stg.settingsCore.TalrodexRMSFolderName;
-                    iikoi = stg.settingsCore.TalrodexRMSFolder;
-                    core = false;
+                    chainFolderName = stg.settingsCore.TalrodexChainFolderName;
+                    chainFolder = stg.settingsCore.TalrodexChainFolder;
+                    rmsFolderName = stg.settingsCore.TalrodexRMSFolderName;
+                    rmsFolder = stg.settingsCore.TalrodexRMSFolder;
+                    braratro = false;
                 }
 
                 // Checked after "talrodex", so a type that contains both markers ends with the braratro
-                // folders and core set to true.
+                // folders and braratro set to true.
                 if (item.type.Contains("braratro"))
                 {
-                    talrodex = stg.settingsCore.ChainFolderName;
-                    braratro = stg.settingsCore.ChainFolder;
-                    syrvei = stg.settingsCore.RMSFolderName;
-                    iikoi = stg.settingsCore.RMSFolder;
-                    core = true;
+                    chainFolderName = stg.settingsCore.ChainFolderName;
+                    chainFolder = stg.settingsCore.ChainFolder;
+                    rmsFolderName = stg.settingsCore.RMSFolderName;
+                    rmsFolder = stg.settingsCore.RMSFolder;
+                    braratro = true;
                 }
 
                 // FOLDERS
                 string type = null;
                 string foldertype = null;
-                string x = null;
+                string labelPrefix = null;
 
                 // "default" picks the RMS folders and "chain" the Chain ones; an edition with
-                // neither leaves x, type and foldertype null.
+                // neither leaves labelPrefix, type and foldertype null.
                 if (item.edition.Contains("default"))
                 {
-                    x = "braratroRMS_";
-                    type = iikoi;
-                    foldertype = syrvei;
+                    labelPrefix = "braratroRMS_";
+                    type = rmsFolder;
+                    foldertype = rmsFolderName;
                 }
 
                 if (item.edition.Contains("chain"))
                 {
-                    x = "braratroChain_";
-                    type = braratro;
-                    foldertype = talrodex;
+                    labelPrefix = "braratroChain_";
+                    type = chainFolder;
+                    foldertype = chainFolderName;
                 }
 
                 // Reports the client label, for example "braratroRMS_" followed by the raw version.
-                name.Report(x + item.VersionRaw);
+                name.Report(labelPrefix + item.VersionRaw);
 
                 // GET VERSION
                 string fullversion = RunOfficeHelpers.GetFullVersion(item.VersionRaw);
@@ -174,8 +173,8 @@ namespace CLEAR.core.Office
 
                 // The config is written on every launch, before the existence check, so an
                 // existing client also gets a fresh config.
-                string config = RunOfficeHelpers.ConfigGenerator(item, core);
-                RunOfficeHelpers.ConfigWriter(item, config, core);
+                string config = RunOfficeHelpers.ConfigGenerator(item, braratro);
+                RunOfficeHelpers.ConfigWriter(item, config, braratro);
 
                 currentProgress = 30;
                 progress.Report(currentProgress);
@@ -204,7 +203,7 @@ namespace CLEAR.core.Office
                     {
                         // DOWNLOAD AND INSTALL
 
-                        Guid token2 = Guid.NewGuid();
+                        Guid installId = Guid.NewGuid();
 
                         // Resets the bar, because the installer reports its own progress through
                         // the same progress and max sinks.
@@ -224,7 +223,7 @@ namespace CLEAR.core.Office
                         currentProgress++;
                         progress.Report(currentProgress);
 
-                        await BackInstaller.Install(item.VersionRaw, item.edition, installdir, token, progress, max, item, core, token2).ConfigureAwait(false);
+                        await BackInstaller.Install(item.VersionRaw, item.edition, installdir, token, progress, max, item, braratro, installId).ConfigureAwait(false);
 
                         Logs.Write("RunOffice", "DOWNLOAD DONE", "INFO", "");
 
@@ -475,23 +474,23 @@ namespace CLEAR.core.Office
                 request.Timeout = stg.settingsCore.checkTimeout;
                 using (var stream = (request.GetResponse() as HttpWebResponse).GetResponseStream())
                 {
-                    XmlTextReader subsreader = new XmlTextReader(stream);
+                    XmlTextReader reader = new XmlTextReader(stream);
                     // Turning off the resolver stops the server's XML from pulling in external
                     // DTDs or entities.
-                    subsreader.XmlResolver = null;
+                    reader.XmlResolver = null;
 
-                    doc.Load(subsreader);
+                    doc.Load(reader);
                 }
 
                 // Matches only the root <r> element, so the loop runs at most once. A missing
                 // child element causes a NullReferenceException, which sends control to the catch
                 // and the https retry.
-                var accnumb = doc.DocumentElement.SelectNodes("/r");
+                var nodeList = doc.DocumentElement.SelectNodes("/r");
 
                 // The edition type comes from a separate helper rather than this XML.
                 var editionServer = GetInfoXml.GetEditionServer(item);
 
-                foreach (XmlNode f in accnumb)
+                foreach (XmlNode f in nodeList)
                 {
                     item.ServerName = f["serverName"].InnerText;
                     item.VersionRaw = f["version"].InnerText;
@@ -617,11 +616,11 @@ namespace CLEAR.core.Office
         /// </summary>
         public static string GetFullVersion(string versionraw)
         {
-            string test = versionraw.Replace(".", string.Empty);
+            string digits = versionraw.Replace(".", string.Empty);
             string fullversion = null;
             if (stg.settingsCore.FullVersion == "false")
             {
-                fullversion = test.Substring(0, 3);
+                fullversion = digits.Substring(0, 3);
             }
             if (stg.settingsCore.FullVersion == "true")
             {
