@@ -19,14 +19,14 @@ namespace CLEAR.core.OfficeScripts
 
         public string licread(string csv)
         {
-            XmlDocument value = new XmlDocument();
-            value.LoadXml(csv);
-            XmlElement documentElement = value.DocumentElement;
+            XmlDocument document = new XmlDocument();
+            document.LoadXml(csv);
+            XmlElement documentElement = document.DocumentElement;
             if (documentElement != null)
             {
                 foreach (XmlNode childNode in documentElement)
                 {
-                    foreach (XmlNode childNode2 in childNode.ChildNodes)
+                    foreach (XmlNode licenseNode in childNode.ChildNodes)
                     {
                         string companyName = null;
                         string organizationId = null;
@@ -35,41 +35,41 @@ namespace CLEAR.core.OfficeScripts
                         string expiration = null;
                         string serialNumber = null;
                         string hwId = null;
-                        foreach (XmlNode childNode3 in childNode2.ChildNodes)
+                        foreach (XmlNode field in licenseNode.ChildNodes)
                         {
-                            if (childNode3.Name == "companyName")
+                            if (field.Name == "companyName")
                             {
-                                companyName = childNode3.InnerText;
+                                companyName = field.InnerText;
                             }
-                            if (childNode3.Name == "organizationId")
+                            if (field.Name == "organizationId")
                             {
-                                organizationId = childNode3.InnerText;
+                                organizationId = field.InnerText;
                             }
-                            if (childNode3.Name == "crmOrganizationId")
+                            if (field.Name == "crmOrganizationId")
                             {
-                                crmOrganizationId = childNode3.InnerText;
+                                crmOrganizationId = field.InnerText;
                             }
-                            if (childNode3.Name == "generated")
+                            if (field.Name == "generated")
                             {
-                                generated = childNode3.InnerText;
+                                generated = field.InnerText;
                             }
-                            if (childNode3.Name == "expiration")
+                            if (field.Name == "expiration")
                             {
-                                expiration = childNode3.InnerText;
+                                expiration = field.InnerText;
                             }
-                            if (childNode3.Name == "serialNumber")
+                            if (field.Name == "serialNumber")
                             {
-                                serialNumber = childNode3.InnerText;
+                                serialNumber = field.InnerText;
                             }
-                            if (childNode3.Name == "hwId")
+                            if (field.Name == "hwId")
                             {
-                                hwId = childNode3.InnerText;
+                                hwId = field.InnerText;
                             }
-                            if (childNode3.Name == "restrictionsByModule")
+                            if (field.Name == "restrictionsByModule")
                             {
-                                System.Xml.Linq.XElement xElement = System.Xml.Linq.XDocument.Parse("<restrictionsByModule>" + childNode3.InnerXml + "</restrictionsByModule>").Root;
-                                foreach (KeyValuePair<string, System.Xml.Linq.XElement> item in xElement.Elements("k")
-                                             .Zip(xElement.Elements("v"), (k, s) => new KeyValuePair<string, System.Xml.Linq.XElement>(k.Value, s))
+                                System.Xml.Linq.XElement restrictions = System.Xml.Linq.XDocument.Parse("<restrictionsByModule>" + field.InnerXml + "</restrictionsByModule>").Root;
+                                foreach (KeyValuePair<string, System.Xml.Linq.XElement> item in restrictions.Elements("k")
+                                             .Zip(restrictions.Elements("v"), (k, s) => new KeyValuePair<string, System.Xml.Linq.XElement>(k.Value, s))
                                              .ToDictionary(x => x.Key, x => x.Value))
                                 {
                                     string key = item.Key;
@@ -78,17 +78,17 @@ namespace CLEAR.core.OfficeScripts
                                     string connectionsCount = null;
                                     try
                                     {
-                                        foreach (System.Xml.Linq.XElement item2 in item.Value.Elements("v"))
+                                        foreach (System.Xml.Linq.XElement value in item.Value.Elements("v"))
                                         {
-                                            foreach (System.Xml.Linq.XElement item3 in item2.Elements("threshold"))
+                                            foreach (System.Xml.Linq.XElement threshold in value.Elements("threshold"))
                                             {
-                                                foreach (System.Xml.Linq.XElement item4 in item3.Elements("list"))
+                                                foreach (System.Xml.Linq.XElement list in threshold.Elements("list"))
                                                 {
-                                                    foreach (System.Xml.Linq.XElement item5 in item4.Elements("i"))
+                                                    foreach (System.Xml.Linq.XElement entry in list.Elements("i"))
                                                     {
-                                                        from = item5.Element("from").Value;
-                                                        to = item5.Element("to").Value;
-                                                        connectionsCount = item5.Element("connectionsCount").Value;
+                                                        from = entry.Element("from").Value;
+                                                        to = entry.Element("to").Value;
+                                                        connectionsCount = entry.Element("connectionsCount").Value;
                                                     }
                                                 }
                                             }
@@ -100,27 +100,27 @@ namespace CLEAR.core.OfficeScripts
                                     licenses.Add(new Licenses
                                     {
                                         id = key,
-                                        @from = from,
+                                        from = from,
                                         to = to,
                                         connectionsCount = connectionsCount
                                     });
                                 }
                             }
-                            if (!(childNode3.Name == "moduleNames"))
+                            if (!(field.Name == "moduleNames"))
                             {
                                 continue;
                             }
-                            System.Xml.Linq.XElement xElement2 = System.Xml.Linq.XDocument.Parse("<moduleNames>" + childNode3.InnerXml + "</moduleNames>").Root;
-                            foreach (KeyValuePair<string, string> item6 in xElement2.Elements("k")
-                                         .Zip(xElement2.Elements("v"), (k, s) => new KeyValuePair<string, string>(k.Value, s.Value))
+                            System.Xml.Linq.XElement moduleNames = System.Xml.Linq.XDocument.Parse("<moduleNames>" + field.InnerXml + "</moduleNames>").Root;
+                            foreach (KeyValuePair<string, string> moduleName in moduleNames.Elements("k")
+                                         .Zip(moduleNames.Elements("v"), (k, s) => new KeyValuePair<string, string>(k.Value, s.Value))
                                          .ToDictionary(x => x.Key, x => x.Value))
                             {
                                 licenseNames.Add(new LicenseNames
                                 {
-                                    id = item6.Key,
-                                    name = item6.Value
+                                    id = moduleName.Key,
+                                    name = moduleName.Value
                                 });
-                                names.Add(item6.Value);
+                                names.Add(moduleName.Value);
                             }
                         }
                         if (serialNumber != null)
@@ -149,67 +149,65 @@ namespace CLEAR.core.OfficeScripts
             {
                 foreach (LicenseInfo item in licenseInfo)
                 {
-                    string text2 = null;
-                    string text3 = null;
+                    string generated = null;
+                    string expiration = null;
                     try
                     {
-                        text2 = item.generated.Substring(0, 10);
+                        generated = item.generated.Substring(0, 10);
                     }
                     catch
                     {
-                        text2 = item.generated;
+                        generated = item.generated;
                     }
                     try
                     {
-                        text3 = item.expiration.Substring(0, 10);
+                        expiration = item.expiration.Substring(0, 10);
                     }
                     catch
                     {
-                        text3 = item.expiration;
+                        expiration = item.expiration;
                     }
-                    text += "CompanyName - " + item.companyName + "\rUID - " + item.serialNumber + "\rCRMID - " + item.crmOrganizationId + "\rgenerated - " + text2 + "\rexpiration - " + text3 + "\r  \r";
+                    text += "CompanyName - " + item.companyName + "\rUID - " + item.serialNumber + "\rCRMID - " + item.crmOrganizationId + "\rgenerated - " + generated + "\rexpiration - " + expiration + "\r  \r";
                 }
-                List<Licenses> list = licenses;
-                List<LicenseNames> list2 = licenseNames;
-                List<Licenses> list3 = new List<Licenses>();
-                if (list.Count > 1)
+                List<Licenses> modules = new List<Licenses>();
+                if (licenses.Count > 1)
                 {
-                    foreach (Licenses item2 in list)
+                    foreach (Licenses license in licenses)
                     {
-                        foreach (LicenseNames item3 in list2)
+                        foreach (LicenseNames licenseName in licenseNames)
                         {
-                            if (item3 != null && item3.name != null && item2.id == item3.id && item2.from != null && item2.to != null)
+                            if (licenseName != null && licenseName.name != null && license.id == licenseName.id && license.from != null && license.to != null)
                             {
-                                Licenses found = list3.FirstOrDefault((Licenses x) => x.name == item3.name);
+                                Licenses found = modules.FirstOrDefault(x => x.name == licenseName.name);
                                 if (found != null)
                                 {
-                                    found.id += ", " + item2.id;
+                                    found.id += ", " + license.id;
                                     break;
                                 }
                                 string from = null;
                                 string to = null;
                                 try
                                 {
-                                    from = item2.from.Substring(0, 10);
+                                    from = license.from.Substring(0, 10);
                                 }
                                 catch
                                 {
-                                    from = item2.from;
+                                    from = license.from;
                                 }
                                 try
                                 {
-                                    to = item2.to.Substring(0, 10);
+                                    to = license.to.Substring(0, 10);
                                 }
                                 catch
                                 {
-                                    to = item2.to;
+                                    to = license.to;
                                 }
-                                list3.Add(new Licenses
+                                modules.Add(new Licenses
                                 {
-                                    name = item3.name,
-                                    id = item2.id,
-                                    connectionsCount = item2.connectionsCount,
-                                    @from = from,
+                                    name = licenseName.name,
+                                    id = license.id,
+                                    connectionsCount = license.connectionsCount,
+                                    from = from,
                                     to = to
                                 });
                                 break;
@@ -222,9 +220,9 @@ namespace CLEAR.core.OfficeScripts
                     text += lang.language.NotHaveAnyLicense;
                 }
                 text += "Name | ID | ConnectionsCount | From | To \r";
-                foreach (Licenses item5 in list3)
+                foreach (Licenses module in modules)
                 {
-                    text = text + item5.name + " | " + item5.id + " | " + item5.connectionsCount + " | " + item5.from + " | " + item5.to + "\r";
+                    text = text + module.name + " | " + module.id + " | " + module.connectionsCount + " | " + module.from + " | " + module.to + "\r";
                 }
             }
             catch (Exception ex)
