@@ -8,7 +8,7 @@ namespace CLEAR.Properties
     internal class Resources
     {
         /// <summary>
-        /// Updater.exe, built from 002_CLEAR/Updater.
+        /// Updater.exe, built from CLEAR/Updater.
         /// </summary>
         internal static byte[] Updater
         {
