@@ -45,8 +45,8 @@ namespace CLEAR.core
             {
                 ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
 
-                dynamic versionoj = JObject.Parse(GetRequest(fileServer));
-                return versionoj["version"].ToString();
+                dynamic versionInfo = JObject.Parse(GetRequest(fileServer));
+                return versionInfo["version"].ToString();
             }
             catch (Exception err)
             {
@@ -62,13 +62,13 @@ namespace CLEAR.core
             {
                 ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
 
-                dynamic versionoj = JObject.Parse(GetRequest(url));
+                dynamic versionInfo = JObject.Parse(GetRequest(url));
 
-                version = versionoj["version"].ToString();
-                discription = System.Text.Encoding.UTF8.GetString(System.Text.Encoding.UTF8.GetBytes(versionoj["discription"].ToString()));
-                status = versionoj["status"].ToString();
-                forceversion = versionoj["forceversion"];
-                force = versionoj["force"].ToString();
+                version = versionInfo["version"].ToString();
+                discription = System.Text.Encoding.UTF8.GetString(System.Text.Encoding.UTF8.GetBytes(versionInfo["discription"].ToString()));
+                status = versionInfo["status"].ToString();
+                forceversion = versionInfo["forceversion"];
+                force = versionInfo["force"].ToString();
 
                 Version vserver = new Version(forceversion);
 
